@@ -34,7 +34,7 @@ public class Jobs
 
     static int Count(string name) => Object.FindObjectsOfType<GameObject>().Count(o => o.name == name);
 
-    int Printed(string line) => output.ToString().Split('\n').Count(l => l.TrimEnd() == line);
+    int Printed(string start) => output.ToString().Split('\n').Count(l => l.StartsWith(start));
 
     static void Play() => Run("wait 3.1", "click Menu ChangeLevel 0", "wait 0.02");
 
@@ -143,7 +143,7 @@ public class Jobs
     public void StoreLinksGoToThePlatform()
     {
         Run("wait 3.1", "click Menu MoreGames", "click Menu RateThisGame");
-        Assert.Equal(2, output.ToString().Split('\n').Where(l => l.StartsWith("OpenURL https://play.google.com/store/apps/")).Distinct().Count());
+        Assert.Equal(2, Printed("OpenURL https://play.google.com/store/apps/"));
     }
 
     [Fact]
@@ -249,7 +249,7 @@ public class Jobs
         Assert.Equal(0, Count("Ball(Clone)"));
         Assert.Equal(1, Printed("Audio pause"));
         Assert.Equal(1, Printed("Panel Arrived"));
-        Assert.Single(output.ToString().Split('\n'), l => l.StartsWith("Interstitial shown"));
+        Assert.Equal(1, Printed("Interstitial shown"));
     }
 
     [Fact]
