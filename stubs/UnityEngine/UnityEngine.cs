@@ -23,7 +23,7 @@ namespace UnityEngine
         public static bool operator ==(Vector3 a, Vector3 b)
         {
             Vector3 d = a - b;
-            return d.x * d.x + d.y * d.y + d.z * d.z < 9.99999944E-11f;
+            return d.x * d.x + d.y * d.y + d.z * d.z < 1e-5f * 1e-5f;
         }
 
         public static bool operator !=(Vector3 a, Vector3 b) => !(a == b);
